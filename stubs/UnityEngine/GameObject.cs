@@ -159,30 +159,20 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(string methodName)
         {
-            return Start((IEnumerator)Send(methodName), methodName);
-        }
-
-        public Coroutine StartCoroutine(IEnumerator routine)
-        {
-            return Start(routine, null);
-        }
-
-        public void StopCoroutine(string methodName)
-        {
-            Host.coroutines.RemoveAll(c => c.owner == this && c.name == methodName);
-        }
-
-        Coroutine Start(IEnumerator routine, string methodName)
-        {
             if (!gameObject.activeInHierarchy)
             {
                 Console.WriteLine("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
                 return null;
             }
-            Coroutine coroutine = new Coroutine { owner = this, name = methodName, routine = routine };
+            Coroutine coroutine = new Coroutine { owner = this, name = methodName, routine = (IEnumerator)Send(methodName) };
             Host.coroutines.Add(coroutine);
             coroutine.Step();
             return coroutine;
+        }
+
+        public void StopCoroutine(string methodName)
+        {
+            Host.coroutines.RemoveAll(c => c.owner == this && c.name == methodName);
         }
     }
 

@@ -51,7 +51,6 @@ namespace UnityEngine
 
     public enum PlayMode
     {
-        StopSameLayer,
         StopAll
     }
 

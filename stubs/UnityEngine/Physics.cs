@@ -87,6 +87,7 @@ namespace UnityEngine
         internal static void Step()
         {
             List<Collider> colliders = LiveColliders();
+            Vector3[] centers = colliders.Select(c => c.transform.position).ToArray();
             HashSet<Tuple<Collider, Collider>> now = new HashSet<Tuple<Collider, Collider>>();
             List<Tuple<Collider, Collider>> entered = new List<Tuple<Collider, Collider>>();
             for (int i = 0; i < colliders.Count; i++)
@@ -94,7 +95,7 @@ namespace UnityEngine
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
                     Collider a = colliders[i], b = colliders[j];
-                    if (a.gameObject == b.gameObject || Vector3.Distance(a.transform.position, b.transform.position) >= a.radius + b.radius)
+                    if (a.gameObject == b.gameObject || Vector3.Distance(centers[i], centers[j]) >= a.radius + b.radius)
                         continue;
                     Tuple<Collider, Collider> pair = Tuple.Create(a, b);
                     now.Add(pair);
