@@ -61,8 +61,7 @@ namespace UnityEngine
             if (script != null)
             {
                 Host.behaviours.Add(script);
-                if (activeInHierarchy)
-                    Host.Activate(this);
+                Host.Wake(script);
             }
             return component;
         }

@@ -98,22 +98,25 @@ namespace UnityEngine
         /// </summary>
         internal static void Activate(GameObject root)
         {
-            if (building)
-                return;
             foreach (MonoBehaviour script in behaviours.ToList())
             {
-                if ((root == null && script.awoken) || (root != null && !script.transform.IsUnder(root.transform)))
-                    continue;
-                if (!script.gameObject.activeInHierarchy)
-                    continue;
-                if (!script.awoken)
-                {
-                    script.awoken = true;
-                    script.Send("Awake");
-                }
-                if (script.enabled && script.gameObject.activeInHierarchy)
-                    script.Send("OnEnable");
+                if (root == null ? !script.awoken : script.transform.IsUnder(root.transform))
+                    Wake(script);
             }
+        }
+
+        /// <summary>Awake the first time an active script is met, then OnEnable while it is enabled; nothing while a scene is built.</summary>
+        internal static void Wake(MonoBehaviour script)
+        {
+            if (building || !script.gameObject.activeInHierarchy)
+                return;
+            if (!script.awoken)
+            {
+                script.awoken = true;
+                script.Send("Awake");
+            }
+            if (script.enabled && script.gameObject.activeInHierarchy)
+                script.Send("OnEnable");
         }
 
         public static void PressKey(KeyCode key)
