@@ -97,6 +97,7 @@ public class sharkAttackScript : MonoBehaviour
 
 	public void reviveTimeOverFtn()
 	{
+		CancelInvoke ("setTimeScale");
 		_animation.Play(swimAnimation.name,PlayMode.StopAll);
 		// Speed -1 plays the time-over camera clip backwards on revive.
 		cameraAnimation [camLevelClearAnim.name].speed = -1;

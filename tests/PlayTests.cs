@@ -190,6 +190,7 @@ public class PlayTests : GameTest
     public void Revive()
     {
         StartLevel(4);
+        string level = Host.sceneName;
         KillShark();
         Game.Click("reviveFtn");
         Assert.True(Shown("rewardedAd"));
@@ -210,6 +211,10 @@ public class PlayTests : GameTest
         Assert.Equal(1, AudioListener.volume);
         Game.Wait(1);
         Assert.InRange(Get<Image>("timerFill").fillAmount, 0.97f, 0.99f);
+        Game.Wait(7);
+        Assert.Equal("Play", sharkControl.gameMode);
+        Assert.False(Shown("gameOverPanel"));
+        Assert.Equal(level, Host.sceneName);
     }
 
     [Fact]
