@@ -367,6 +367,7 @@ public static class Scenes
         AudioSource biteAudio = school.AddComponent<AudioSource>();
         GameObject blood = Obj("school" + number + "Blood", null, false);
         Transform[] fish = new Transform[10];
+        school.AddComponent<fishParentScript>().childfish = fish;
         for (int i = 0; i < fish.Length; i++)
         {
             GameObject one = Obj("fish" + number + "_" + i, school);
@@ -382,8 +383,6 @@ public static class Scenes
             script.sharkAttackSound = Sound("sharkAttack");
             fish[i] = one.transform;
         }
-        // Added after the fish, so their Awake has decided which of them flee.
-        school.AddComponent<fishParentScript>().childfish = fish;
     }
 
     /// <summary>A rigged enemy on a path that chases the shark and hits it on contact.</summary>

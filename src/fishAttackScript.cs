@@ -54,7 +54,7 @@ public class fishAttackScript : MonoBehaviour {
         // Ends when resetBool clears underAttack or stops this coroutine by name.
         while (underAttack)
         {
-            transform.Translate(transform.forward * 15 * Time.deltaTime);
+            transform.Translate(Vector3.forward * 15 * Time.deltaTime);
             yield return new WaitForSeconds(0.1f);
         }
     }

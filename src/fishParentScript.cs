@@ -12,7 +12,9 @@ public class fishParentScript : MonoBehaviour
     public Transform[] childfish;
     List<fishAttackScript> childScript = new List<fishAttackScript>();
 
-    void Awake()
+    // Start, not Awake: the children's Awake decides which of them flee, and Unity runs every Awake
+    // before any Start but in no set order.
+    void Start()
     {
         foreach (Transform child in childfish)
         {

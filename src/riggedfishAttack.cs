@@ -106,10 +106,10 @@ public class riggedfishAttack : MonoBehaviour {
 	void followPlayerFtn()
 	{
 		rayCastHitFtn ();
+		_dir = playerPosition.position - _transform.position;
+		_dir.Normalize ();
 		if (!squid) {
 			// Squids keep their rotation; other fish face the player first.
-			_dir = playerPosition.position - _transform.position;
-			_dir.Normalize ();
 			_transform.rotation = Quaternion.LookRotation (_dir);
 		}
 

@@ -76,6 +76,8 @@ public class sharkAttackScript : MonoBehaviour
 
 		vrCameraScript.enabled = false;
 		_animation.Play(attackAnimation.name,PlayMode.StopAll);
+		// Forwards again, even after a revive played the clip backwards.
+		cameraAnimation [camLevelClearAnim.name].speed = 1.0f;
 		cameraAnimation.Play(camLevelClearAnim.name,PlayMode.StopAll);
 		// Results are shown after the camera clip ends, using its length as the delay.
 		Invoke ("setTimeScaleLevelClear",camLevelClearAnim.length);
@@ -99,8 +101,11 @@ public class sharkAttackScript : MonoBehaviour
 	{
 		CancelInvoke ("setTimeScale");
 		_animation.Play(swimAnimation.name,PlayMode.StopAll);
-		// Speed -1 plays the time-over camera clip backwards on revive.
+		// Speed -1 from the clip's end plays the time-over camera clip backwards on revive; after a
+		// death the clip never played, so it starts at its beginning and ends at once.
 		cameraAnimation [camLevelClearAnim.name].speed = -1;
+		if (!sharkControl.isDead)
+			cameraAnimation [camLevelClearAnim.name].time = camLevelClearAnim.length;
 		cameraAnimation.Play(camLevelClearAnim.name,PlayMode.StopAll);
 
         

@@ -206,6 +206,7 @@ public class PlayTests : GameTest
         Animation camera = Get<Animation>("cameraRig");
         Assert.True(camera.IsPlaying("camLevelClear"));
         Assert.Equal(-1, camera["camLevelClear"].speed);
+        Assert.Equal(0, camera["camLevelClear"].time);
         Assert.True(Get<Animation>("shark").IsPlaying("PA_SharkSwimClip"));
         Assert.True(Get<VRCamera>("head").enabled);
         Assert.Equal(1, AudioListener.volume);
@@ -215,6 +216,19 @@ public class PlayTests : GameTest
         Assert.Equal("Play", sharkControl.gameMode);
         Assert.False(Shown("gameOverPanel"));
         Assert.Equal(level, Host.sceneName);
+
+        // After time over the camera clip is rewound from its end; a level cleared later plays it forwards.
+        StartLevel(1);
+        WaitUntil(() => sharkControl.timeOver);
+        Game.Click("reviveFtn");
+        Game.Click("Continue");
+        camera = Get<Animation>("cameraRig");
+        Assert.Equal(3, camera["camLevelClear"].time);
+        foreach (string school in new[] { "school4", "school5", "school6" })
+            Touch(school);
+        Host.Frame();
+        Assert.True(sharkControl.levelClear);
+        Assert.Equal(1, camera["camLevelClear"].speed);
     }
 
     [Fact]

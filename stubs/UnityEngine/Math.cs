@@ -15,6 +15,7 @@ namespace UnityEngine
         }
 
         public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
+        public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
 
         public float sqrMagnitude { get { return x * x + y * y + z * z; } }
         internal float magnitude { get { return (float)Math.Sqrt(sqrMagnitude); } }

@@ -47,6 +47,7 @@ namespace UnityEngine
     public class AnimationState
     {
         public float speed = 1;
+        public float time;
     }
 
     public enum PlayMode
