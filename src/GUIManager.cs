@@ -53,7 +53,7 @@ public class GUIManager : MonoBehaviour {
             bgMusic.GetComponent<AudioSource>().Play();
         }
 
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
     }
 
     /// <summary>

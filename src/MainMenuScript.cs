@@ -47,7 +47,7 @@ public class MainMenuScript : MonoBehaviour {
         QuitMenu = false;
         playBtnClicked = false;
 
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
         preferenceStatus();
     }
@@ -187,7 +187,7 @@ public class MainMenuScript : MonoBehaviour {
         LoadALevel(levelName);
     }
 
-    System.Collections.IEnumerator LoadALevel(string levelName)
+    IEnumerator LoadALevel(string levelName)
     {
         async = Application.LoadLevelAsync(levelName);
         yield return async;

@@ -135,8 +135,7 @@ public class levelManager : MonoBehaviour
     public void revive()
     {
         timeOverOnce = false;
-        timerValue = 0;
-        timerValue += 50.0f;
+        timerValue = 50.0f;
         // startedValue must follow timerValue, or the fill fraction would be measured against the
         // old level length.
         startedValue = timerValue;
