@@ -223,10 +223,10 @@ public class GUIManager : MonoBehaviour {
 
         // The stats panel appears two seconds after the unlock, and the ad scene two seconds after
         // that.
-        Invoke("timeSet", 2);
+        Invoke("showLevelClearPanel", 2);
     }
 
-    void timeSet()
+    void showLevelClearPanel()
     {
         print("level clear");
         sharkControl.gameMode = "LevelClear";

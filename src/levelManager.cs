@@ -9,8 +9,8 @@ using UnityEngine.UI;
 public class levelManager : MonoBehaviour
 {
     public sharkControl sharkControlScript;
-    bool level7;
-    bool level8;
+    bool dolphinLevel;
+    bool predatorLevel;
 
     float timerValue;
     public AudioSource audio;
@@ -50,17 +50,17 @@ public class levelManager : MonoBehaviour
         // targetAmount.
         if (PlayerPrefs.GetInt("levels") == 6 || PlayerPrefs.GetInt("levels") == 7)
         {
-            level7 = true;
-            level8 = false;
+            dolphinLevel = true;
+            predatorLevel = false;
         }
         else if (PlayerPrefs.GetInt("levels") == 8)
         {
-            level8 = true;
-            level7 = false;
+            predatorLevel = true;
+            dolphinLevel = false;
         } else
         {
-            level7 = false;
-            level8 = false;
+            dolphinLevel = false;
+            predatorLevel = false;
         }
 
         
@@ -204,7 +204,7 @@ public class levelManager : MonoBehaviour
             }
 
             // The three branches below differ only in which target counter they read and display.
-            if (level8)
+            if (predatorLevel)
             {
                 if (timerValue > 0.0f)
                 {
@@ -246,7 +246,7 @@ public class levelManager : MonoBehaviour
                     }
                 }
             }
-            else if (level7)
+            else if (dolphinLevel)
             {
 
                 if (timerValue > 0.0f)

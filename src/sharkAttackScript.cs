@@ -34,7 +34,7 @@ public class sharkAttackScript : MonoBehaviour
 	bool raycastOnce;
 	bool followFish;
 
-	bool level7;
+	bool scene3;
 	public bool scene2;
 
 	Transform target;
@@ -46,11 +46,11 @@ public class sharkAttackScript : MonoBehaviour
 		followFish = false;
         // The bite clip plays at triple speed.
         _animation[attackAnimation.name].speed = 3;
-		level7 = false;
+		scene3 = false;
 
-		// level7 is true for every level from 6 up, not for level 7 alone.
+		// Levels 6 and up are played in scene level3.
 		if (PlayerPrefs.GetInt ("levels") >= 6) {
-			level7 = true;
+			scene3 = true;
 		}
 	}
 	
@@ -80,10 +80,10 @@ public class sharkAttackScript : MonoBehaviour
 		cameraAnimation [camLevelClearAnim.name].speed = 1.0f;
 		cameraAnimation.Play(camLevelClearAnim.name,PlayMode.StopAll);
 		// Results are shown after the camera clip ends, using its length as the delay.
-		Invoke ("setTimeScaleLevelClear",camLevelClearAnim.length);
+		Invoke ("showLevelClear",camLevelClearAnim.length);
 	}
 
-	void setTimeScaleLevelClear()
+	void showLevelClear()
 	{
 		guiScript.levelClearFtn ();
 	}
@@ -94,12 +94,12 @@ public class sharkAttackScript : MonoBehaviour
 		cameraAnimation [camLevelClearAnim.name].speed = 1.0f;
 		cameraAnimation.Play(camLevelClearAnim.name,PlayMode.StopAll);
 		
-		Invoke ("setTimeScale",camLevelClearAnim.length);
+		Invoke ("showGameOver",camLevelClearAnim.length);
 	}
 
 	public void reviveTimeOverFtn()
 	{
-		CancelInvoke ("setTimeScale");
+		CancelInvoke ("showGameOver");
 		_animation.Play(swimAnimation.name,PlayMode.StopAll);
 		// Speed -1 from the clip's end plays the time-over camera clip backwards on revive; after a
 		// death the clip never played, so it starts at its beginning and ends at once.
@@ -134,11 +134,11 @@ public class sharkAttackScript : MonoBehaviour
 			_animation.Stop ();
 
 			// Game over appears 6 seconds after death.
-			Invoke ("setTimeScale", 6.0f);
+			Invoke ("showGameOver", 6.0f);
 		}
 	}
 
-	void setTimeScale()
+	void showGameOver()
 	{
 		guiScript.gameOverFtn();
     }

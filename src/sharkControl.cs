@@ -119,8 +119,8 @@ public class sharkControl : MonoBehaviour
 	{
 		// Diagonal probes: the current velocity (length 6 at speed 6) plus or minus 5 units along
 		// the root's right axis.
-		leftSide = moveDirection + _transform.root.right*5 ;
-		rightSide = moveDirection - _transform.root.right*5 ;
+		rightSide = moveDirection + _transform.root.right*5 ;
+		leftSide = moveDirection - _transform.root.right*5 ;
 
 		//raycast at bow collider
 		if(Physics.Raycast(_transform.position  ,moveDirection, out hit , 3.5f,layerMask))
@@ -136,11 +136,11 @@ public class sharkControl : MonoBehaviour
         }
         //circular swim collider
 
-        if (Physics.Raycast(_transform.position, leftSide, out hit, 5, layerMask))
+        if (Physics.Raycast(_transform.position, rightSide, out hit, 5, layerMask))
         {
             manualRotate.shouldRotate = true;
         }
-        else if (Physics.Raycast(_transform.position, rightSide, out hit, 5, layerMask))
+        else if (Physics.Raycast(_transform.position, leftSide, out hit, 5, layerMask))
         {
             manualRotate.shouldRotate = true;
         }
