@@ -94,11 +94,11 @@ public class fishAttackScript : MonoBehaviour {
         sharkControl.fishKilled++;
         scoreManager.score += 50;
         transform.gameObject.SetActive(false);
-        CancelInvoke("bloostEffectOff");
+        CancelInvoke("bloodEffectOff");
         bloodEffect.SetActive(true);
-        Invoke("bloostEffectOff",0.75f);
+        Invoke("bloodEffectOff",0.75f);
     }
-    void bloostEffectOff(){
+    void bloodEffectOff(){
         bloodEffect.SetActive(false);
         itselfBloodEffect.SetActive(false);
     }

@@ -86,7 +86,7 @@ public class sharkControl : MonoBehaviour
 		if(!gameMode.Equals("Pause"))
 		{
 			if(startGame && !levelClear && !timeOver && !isDead)
-				swimConrol();
+				swimControl();
 
 			if(timeOver)
 			{
@@ -111,11 +111,11 @@ public class sharkControl : MonoBehaviour
 	{
 		if(startGame && !levelClear && !timeOver && !isDead && !gameMode.Equals("Pause"))
 		{
-			checkForBoundry();
+			checkForBoundary();
 		}
 	}
 
-	void checkForBoundry()
+	void checkForBoundary()
 	{
 		// Diagonal probes: the current velocity (length 6 at speed 6) plus or minus 5 units along
 		// the root's right axis.
@@ -177,7 +177,7 @@ public class sharkControl : MonoBehaviour
 		controller.Move(moveDirection* Time.deltaTime);
 	}
 
-	void swimConrol()
+	void swimControl()
 	{
 		// The horizontal axis gives sideways steering only in the editor; builds always swim
 		// straight ahead.
