@@ -7,7 +7,7 @@ using System.Collections;
 /// </summary>
 public class attackEffects : MonoBehaviour {
 
-    Material sharkColor ;
+    Material sharkMaterial ;
     
     public sharkAttackScript sharkAttackControl;
     public SkinnedMeshRenderer sharkMesh;
@@ -25,7 +25,7 @@ public class attackEffects : MonoBehaviour {
     {
         // Reading .material gives this renderer its own material instance, so tinting it leaves
         // other meshes unchanged.
-        sharkColor = sharkMesh.material;
+        sharkMaterial = sharkMesh.material;
         // The hit clip plays at double speed, so it finishes in half its length. That is when
         // resetAnimationFtn fires: a 1 s clip ends and resets after 0.5 s.
         shark.GetComponent<Animation>()[hitAnim.name].speed = 2f;
@@ -55,7 +55,7 @@ public class attackEffects : MonoBehaviour {
             camShakeScript.enabled = true;
             if (squid)
             {
-                sharkColor.color = greenColor;
+                sharkMaterial.color = greenColor;
 
             }
             else
@@ -82,23 +82,23 @@ public class attackEffects : MonoBehaviour {
 
     IEnumerator changeColor()
     {
-        sharkColor.color = greenColor;
+        sharkMaterial.color = greenColor;
         yield return new WaitForSeconds(0.25f);
-        sharkColor.color = darkGreenColor;
+        sharkMaterial.color = darkGreenColor;
         yield return new WaitForSeconds(0.25f);
-        sharkColor.color = greenColor;
+        sharkMaterial.color = greenColor;
         yield return new WaitForSeconds(0.25f);
-        sharkColor.color = darkGreenColor;
+        sharkMaterial.color = darkGreenColor;
         yield return new WaitForSeconds(0.25f);
-        sharkColor.color = greenColor;
+        sharkMaterial.color = greenColor;
         yield return new WaitForSeconds(0.25f);
-        sharkColor.color = darkGreenColor;
+        sharkMaterial.color = darkGreenColor;
         yield return new WaitForSeconds(0.25f);
-        sharkColor.color = greenColor;
+        sharkMaterial.color = greenColor;
         yield return new WaitForSeconds(0.25f);
-        sharkColor.color = darkGreenColor;
+        sharkMaterial.color = darkGreenColor;
         yield return new WaitForSeconds(0.25f);
-        sharkColor.color = Color.white;
+        sharkMaterial.color = Color.white;
     }
 
     public void resetColor(bool squid)

@@ -17,7 +17,7 @@ public class levelSelectionScript : MonoBehaviour
 	public GameObject loadingBarPanel;
 	public AudioSource BGMusic;
 	public AudioSource underWaterAudio;
-	EventSystem currentBtn; 
+	EventSystem eventSystem; 
 	string currentLevelStatus;
     string levelName;
     bool playbtnClicked;
@@ -32,7 +32,7 @@ public class levelSelectionScript : MonoBehaviour
         AudioListener.volume = 1.0f;
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
-        currentBtn = EventSystem.current;
+        eventSystem = EventSystem.current;
         levelName = "scene level2";
         playbtnClicked = false;
 		// MusicOff uses 1 for off while SoundOff uses 0 for on.
@@ -115,7 +115,7 @@ public class levelSelectionScript : MonoBehaviour
             PlayerPrefs.Save();
             // Unlock key comes from the clicked button's name, so button names must match the
             // "levelNUnlocked" keys.
-            currentLevelStatus = currentBtn.currentSelectedGameObject.name + "Unlocked";
+            currentLevelStatus = eventSystem.currentSelectedGameObject.name + "Unlocked";
             playBtnFtn();
         }
 	}
