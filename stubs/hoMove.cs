@@ -1,4 +1,4 @@
-// Stand-in for the waypoint-path asset (no registry serves it): moves its object along the
+// Stand-in for the waypoint-path asset: moves its object along the
 // waypoints the scene gives it, at speed units a second, looping; Pause stops it and Resume goes on.
 using UnityEngine;
 
